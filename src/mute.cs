@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class mute : MonoBehaviour {
+
+	public static bool mute1;
+}
