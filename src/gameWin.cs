@@ -68,9 +68,9 @@ public class gameWin : MonoBehaviour
 		// Use this for initialization
 		void Start ()
 		{
+				showRating ();
 				// Adds levelscore to the stored total on every Start, so loading this scene twice
-				// for one level counts the score twice. levelscore is only set by showRating,
-				// which Start never calls, so it stays 0 here unless set first.
+				// for one level counts the score twice.
 				PlayerPrefs.SetInt (gameEnum.Score, PlayerPrefs.GetInt (gameEnum.Score) + (levelscore));
 				// Stores the unlocked level only when it is higher, so replaying an earlier level
 				// never lowers the stored progress.
@@ -259,6 +259,16 @@ public class gameWin : MonoBehaviour
 				}
 
 				if (fb.GetScreenRect ().Contains (position)) {
+				}
+				if (retry.GetScreenRect ().Contains (position)) {
+						waypoints.islanded = false;
+						Loading.levelName = "LEVEL" + JControlledCar.currentlevel;
+						Application.LoadLevel ("Loading");
+				}
+				if (next.GetScreenRect ().Contains (position)) {
+						waypoints.islanded = false;
+						Loading.levelName = "LEVEL" + nextlevel;
+						Application.LoadLevel ("Loading");
 				}
 
 

@@ -43,6 +43,12 @@ public class menu : MonoBehaviour {
 	
 	void Start ()
 	{
+		playBtn = GameObject.Find ("play").guiTexture;
+		settingsBtn = GameObject.Find ("settings").guiTexture;
+		store = GameObject.Find ("store").guiTexture;
+		lBoard = GameObject.Find ("lBoard").guiTexture;
+		achivements = GameObject.Find ("Achievements").guiTexture;
+
 		// Each key is written only when missing, so progress and purchases already saved are kept
 		// on every later visit to the menu.
 		if(!PlayerPrefs.HasKey(gameEnum.NoAds))

@@ -123,6 +123,7 @@ public class pausescreen : MonoBehaviour {
 		
 		if(audioBtn.GetScreenRect().Contains(position))
 		{
+			mute.mute1 = !mute.mute1;
 		}
 	}
 }
