@@ -78,6 +78,7 @@ public class Host
 		Application.openedURL = null;
 		string arg = words.Length > 1 ? words[1] : "";
 		GameObject target = GameObject.scene.Find(o => o.name == arg);
+		FieldInfo field = Field(arg);
 		KeyCode key;
 		if (words[0] == "scene")
 			Load(arg);
@@ -102,8 +103,8 @@ public class Host
 			Send("OnTriggerEnter", new GameObject(arg).AddComponent<Collider>());
 		else if (words[0] == "show" && target != null)
 			target.SetActive(true);
-		else if (words[0] == "set" && words.Length == 3 && Field(arg) != null)
-			Field(arg).SetValue(null, Convert.ChangeType(words[2], Field(arg).FieldType, CultureInfo.InvariantCulture));
+		else if (words[0] == "set" && words.Length == 3 && field != null)
+			field.SetValue(null, Convert.ChangeType(words[2], field.FieldType, CultureInfo.InvariantCulture));
 		else
 			Console.WriteLine("unknown command or name: " + line);
 		LoadRequested();

@@ -35,8 +35,7 @@ public class iTween
 
 	public static void FadeTo(GameObject target, Hashtable args)
 	{
-		GUITexture texture = target.guiTexture;
-		texture.color.a = Convert.ToSingle(args["alpha"]);
+		target.guiTexture.color.a = Convert.ToSingle(args["alpha"]);
 	}
 
 	static Vector3 Apply(Vector3 v, Hashtable args)

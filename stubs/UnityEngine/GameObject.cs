@@ -14,7 +14,7 @@ namespace UnityEngine
 
 		public string name;
 		public Transform transform = new Transform();
-		public readonly List<Component> components = new List<Component>();
+		readonly List<Component> components = new List<Component>();
 		bool active = true;
 
 		public GameObject(string name)
