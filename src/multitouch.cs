@@ -43,7 +43,7 @@ public class multitouch : MonoBehaviour {
 		{
 			if (GDrivee.GetScreenRect ().Contains(position))
 			{
-				accelG = true;
+				accelG = false;
 				iTween.ScaleTo (GDrivee.gameObject, iTween.Hash (
 					"y", 0.08, "time", 0, "delay", 0, "islocal", true,
 					"easeType", "linear"));
@@ -51,7 +51,7 @@ public class multitouch : MonoBehaviour {
 			
 			if (Gbrake.GetScreenRect ().Contains(position))
 			{
-				deAccelG = true;
+				deAccelG = false;
 				iTween.ScaleTo (Gbrake.gameObject, iTween.Hash (
 					"y", -0.01, "time", 0, "delay", 0, "islocal", true,
 					"easeType", "linear"));

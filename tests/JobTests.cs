@@ -84,11 +84,21 @@ public class JobTests
 		Assert.Null(GameObject.Find("NewPlayareabtns"));
 		Assert.False(multitouch.accelG);
 
-		Run("show NewPlayareabtns", "tap GDrivee");
-		Assert.True(multitouch.accelG);
+		// A touch held on the drive pedal and the down key drive and brake in the same frame.
+		Run("show NewPlayareabtns");
+		Rect drive = GameObject.Find("GDrivee").guiTexture.GetScreenRect();
+		Input.touches = new[] { new Touch { position = new Vector2(drive.x + 1, drive.y + 1) } };
+		Run("key DownArrow");
+		Input.touches = new Touch[0];
+		Assert.True(multitouch.accelG && multitouch.deAccelG);
+		Assert.Equal(0.02f, GameObject.Find("GDrivee").transform.localScale.y);
+
+		// Releasing the mouse over a pedal scales it back and neither drives nor brakes that frame.
+		Run("tap GDrivee");
+		Assert.False(multitouch.accelG);
 		Assert.Equal(0.08f, GameObject.Find("GDrivee").transform.localScale.y);
 		Run("tap Gbrake");
-		Assert.True(multitouch.deAccelG);
+		Assert.False(multitouch.deAccelG);
 		Assert.Equal(-0.01f, GameObject.Find("Gbrake").transform.localScale.y);
 
 		Run("key UpArrow");
