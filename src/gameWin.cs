@@ -225,10 +225,7 @@ public class gameWin : MonoBehaviour
 		void OnGUI ()
 		{
 				// int division, so at 1280 wide this is 36, not 36.57.
-				float Gduc = Screen.width / 35;
-				// Round-trips the whole-number float through a string to get an int; Gduc holds an
-				// integer value, so this parses.
-				textStyle.fontSize = int.Parse (Gduc.ToString ());
+				textStyle.fontSize = Screen.width / 35;
 				textStyle.normal.textColor = Color.black;
 				textStyle.font = scoreFont;
 		}
