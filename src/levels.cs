@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class levels : MonoBehaviour {
 
-	private int levelcompletecheck1;
+	private int levelsUnlocked;
 
 	// Use this for initialization
 	void Start ()
 	{
-		levelcompletecheck1 = PlayerPrefs.GetInt (gameEnum.LevelsUnlocked);
+		levelsUnlocked = PlayerPrefs.GetInt (gameEnum.LevelsUnlocked);
 	}
 
 	// Update is called once per frame
@@ -40,65 +40,65 @@ public class levels : MonoBehaviour {
 				}
 				if(GUI.Button(rect2,"LEVEL 2"))
 				{
-					// Level N opens only when levelcompletecheck1 is at least N. Each later button
+					// Level N opens only when levelsUnlocked is at least N. Each later button
 					// follows the same pattern.
-					if (levelcompletecheck1 > 1 || levelcompletecheck1 == 2) 
+					if (levelsUnlocked > 1 || levelsUnlocked == 2) 
 					{
 						Application.LoadLevel("LEVEL2");
 					}
 				}
 				if(GUI.Button(rect3,"LEVEL 3"))
 				{
-					if (levelcompletecheck1 > 2 || levelcompletecheck1 == 3) 
+					if (levelsUnlocked > 2 || levelsUnlocked == 3) 
 					{
 						Application.LoadLevel("LEVEL3");
 					}
 				}
 				if(GUI.Button(rect4,"LEVEL 4"))
 				{
-					if (levelcompletecheck1 > 3 || levelcompletecheck1 == 4) 
+					if (levelsUnlocked > 3 || levelsUnlocked == 4) 
 					{
 						Application.LoadLevel("LEVEL4");
 					}
 				}
 				if(GUI.Button(rect5,"LEVEL 5"))
 				{
-					if (levelcompletecheck1 > 4 || levelcompletecheck1 == 5) 
+					if (levelsUnlocked > 4 || levelsUnlocked == 5) 
 					{
 						Application.LoadLevel("LEVEL5");
 					}
 				}
 				if(GUI.Button(rect6,"LEVEL 6"))
 				{
-					if (levelcompletecheck1 > 5 || levelcompletecheck1 == 6) 
+					if (levelsUnlocked > 5 || levelsUnlocked == 6) 
 					{
 						Application.LoadLevel("LEVEL6");
 					}
 				}
 				if(GUI.Button(rect7,"LEVEL 7"))
 				{
-					if (levelcompletecheck1 > 6 || levelcompletecheck1 == 7) 
+					if (levelsUnlocked > 6 || levelsUnlocked == 7) 
 					{
 						Application.LoadLevel("LEVEL7");
 					}
 				}
 				if(GUI.Button(rect8,"LEVEL 8"))
 				{
-					if (levelcompletecheck1 > 7 || levelcompletecheck1 == 8) 
+					if (levelsUnlocked > 7 || levelsUnlocked == 8) 
 					{
 						Application.LoadLevel("LEVEL8");
 					}
 				}
 				if(GUI.Button(rect9,"LEVEL 9"))
 				{
-					if (levelcompletecheck1 > 8 || levelcompletecheck1 == 9) 
+					if (levelsUnlocked > 8 || levelsUnlocked == 9) 
 					{
 						Application.LoadLevel("LEVEL9");
 					}
 				}
 				if(GUI.Button(rect10,"LEVEL 10"))
 				{
-					if (levelcompletecheck1 > 9 || levelcompletecheck1 == 10) 
+					if (levelsUnlocked > 9 || levelsUnlocked == 10) 
 					{
 						Application.LoadLevel("LEVEL10");
 					}

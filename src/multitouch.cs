@@ -37,7 +37,7 @@ public class multitouch : MonoBehaviour {
 		}
 	}
 
-	void MovementControl1(Vector2 position)
+	void ReleaseControl(Vector2 position)
 	{
 		if (controls.activeInHierarchy) 
 		{
@@ -94,7 +94,7 @@ public class multitouch : MonoBehaviour {
 		// effect at once.
 		if (Input.GetMouseButtonUp (0)) 
 		{
-			MovementControl1 (Input.mousePosition);
+			ReleaseControl (Input.mousePosition);
 		}
 
 		if (Input.GetKey(KeyCode.UpArrow))

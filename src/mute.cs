@@ -2,5 +2,5 @@ using UnityEngine;
 
 public class mute : MonoBehaviour {
 
-	public static bool mute1;
+	public static bool muted;
 }

@@ -74,7 +74,7 @@ public class pausescreen : MonoBehaviour {
 			Time.timeScale = 1;
 
 
-			if(!mute.mute1)
+			if(!mute.muted)
 			{
 				AudioListener.volume = 1;
 			}
@@ -91,7 +91,7 @@ public class pausescreen : MonoBehaviour {
 			JControlledCar.gamepause = false;
 			Time.timeScale = 1;
 			gameObject.SetActive (false);
-			if(!mute.mute1)
+			if(!mute.muted)
 			{
 				AudioListener.volume = 1;
 			}
@@ -111,7 +111,7 @@ public class pausescreen : MonoBehaviour {
 			Time.timeScale = 1;
 			Application.LoadLevel("Menu");
 
-			if(!mute.mute1)
+			if(!mute.muted)
 			{
 				AudioListener.volume = 1;
 			}
@@ -123,7 +123,7 @@ public class pausescreen : MonoBehaviour {
 		
 		if(audioBtn.GetScreenRect().Contains(position))
 		{
-			mute.mute1 = !mute.mute1;
+			mute.muted = !mute.muted;
 		}
 	}
 }

@@ -22,7 +22,7 @@ public class JobTests
 		Time.timeScale = AudioListener.volume = 1;
 		PromiseAdsManager.Instance.IsMoreGamesShowing = false;
 		PromiseAdsManager.Instance.shownAd = null;
-		JControlledCar.gamepause = waypoints.islanded = mute.mute1 = false;
+		JControlledCar.gamepause = waypoints.islanded = mute.muted = false;
 		JControlledCar.timeseconds = JControlledCar.currentlevel = gameWin.unlocklevel = gameWin.nextlevel = 0;
 		Loading.levelName = null;
 	}
