@@ -71,7 +71,7 @@ public class gameWin : MonoBehaviour
 				showRating ();
 				// Adds levelscore to the stored total on every Start, so loading this scene twice
 				// for one level counts the score twice.
-				PlayerPrefs.SetInt (gameEnum.Score, PlayerPrefs.GetInt (gameEnum.Score) + (levelscore));
+				PlayerPrefs.SetInt (gameEnum.Score, PlayerPrefs.GetInt (gameEnum.Score) + levelscore);
 				// Stores the unlocked level only when it is higher, so replaying an earlier level
 				// never lowers the stored progress.
 				if (unlocklevel > PlayerPrefs.GetInt (gameEnum.LevelsUnlocked))

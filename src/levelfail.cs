@@ -94,12 +94,12 @@ public class levelfail : MonoBehaviour
 			iTween.RotateTo (title1, iTween.Hash ("x", 0, "time", 0.6,"delay", 0.5, "islocal", true, "easeType", "spring")); 
 			iTween.ScaleTo (crashplane, iTween.Hash ("x", 0.8958579, "y", 0.8958579, "time", 0.7,"delay",0.8, "islocal", true, "easeType", "spring"));
 			
-				// runnedAction is set here but no shown code reads it.
+				// runnedAction is set here, but nothing reads it.
 				runnedAction = true;
 				// Same save as the win screen: levelscore is 0 unless set beforehand, because
 				// showRating is never called, and a failed level still raises LevelsUnlocked when
 				// unlocklevel is higher.
-				PlayerPrefs.SetInt (gameEnum.Score, PlayerPrefs.GetInt (gameEnum.Score) + (levelscore));
+				PlayerPrefs.SetInt (gameEnum.Score, PlayerPrefs.GetInt (gameEnum.Score) + levelscore);
 				if (unlocklevel > PlayerPrefs.GetInt (gameEnum.LevelsUnlocked))
 						PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, unlocklevel);
 				print (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked));
@@ -249,7 +249,7 @@ public class levelfail : MonoBehaviour
 				
 		}
 		/// <summary>
-		/// No code shown here calls this handler; it can only be reached by name, such as through a
+		/// Nothing in these scripts calls this handler; it can only be reached by name, such as through a
 		/// message.
 		/// </summary>
 		void authenticationSucceededEvent(string param)

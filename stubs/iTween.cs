@@ -17,7 +17,7 @@ public class iTween
 	public static void MoveTo(GameObject target, Hashtable args)
 	{
 		Transform t = target.transform;
-		if (true.Equals(args["islocal"]))
+		if (args["islocal"] is true)
 			t.localPosition = Apply(t.localPosition, args);
 		else
 			t.position = Apply(t.position, args);

@@ -64,7 +64,7 @@ namespace UnityEngine
 		public static int GetInt(string key)
 		{
 			object value;
-			return saved.TryGetValue(key, out value) && value is int ? (int)value : 0;
+			return saved.TryGetValue(key, out value) && value is int number ? number : 0;
 		}
 
 		public static void SetInt(string key, int value)
